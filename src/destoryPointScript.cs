@@ -30,8 +30,7 @@ public class destoryPointScript : MonoBehaviour {
         else if (Mathf.Round(SpecialEffectsHelper.level) == 4)
         {
 
-            // Level 4 uses the leve8 arrays and level 8 the leve4 arrays.
-            DoSpawn(leve8spawn001, leve8spawn003);
+            DoSpawn(leve4spawn001, leve4spawn003);
         }
         else if (Mathf.Round(SpecialEffectsHelper.level) == 5)
         {
@@ -51,7 +50,7 @@ public class destoryPointScript : MonoBehaviour {
         else if (Mathf.Round(SpecialEffectsHelper.level) == 8)
         {
 
-            DoSpawn(leve4spawn001, leve4spawn003);
+            DoSpawn(leve8spawn001, leve8spawn003);
         }
         else if (Mathf.Round(SpecialEffectsHelper.level) == 9)
         {
@@ -147,7 +146,7 @@ public class destoryPointScript : MonoBehaviour {
         else if (Mathf.Round(SpecialEffectsHelper.level) == 4)
         {
 
-            DoSpawn(leve8spawn001, leve8spawn003);
+            DoSpawn(leve4spawn001, leve4spawn003);
         }
         else if (Mathf.Round(SpecialEffectsHelper.level) == 5)
         {
@@ -167,7 +166,7 @@ public class destoryPointScript : MonoBehaviour {
         else if (Mathf.Round(SpecialEffectsHelper.level) == 8)
         {
 
-            DoSpawn(leve4spawn001, leve4spawn003);
+            DoSpawn(leve8spawn001, leve8spawn003);
         }
     }
     

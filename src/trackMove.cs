@@ -19,4 +19,12 @@ public class trackMove : MonoBehaviour {
         offset = new Vector2 (0, Time.time * speed);
         GetComponent<Renderer>().material.mainTextureOffset = offset;
     }
+
+    /// <summary>
+    /// Plays the track's start sound for the next wave.
+    /// </summary>
+    void DoStarter()
+    {
+        GetComponent<AudioSource>().Play();
+    }
 }
