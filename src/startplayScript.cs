@@ -127,15 +127,15 @@ public class startplayScript : MonoBehaviour {
         {
             if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
-                CheckTouch((Vector3)Input.GetTouch(0).position, "began");
+                CheckTouch(Input.GetTouch(0).position, "began");
             }
             else if (Input.GetTouch(0).phase == TouchPhase.Ended)
             {
-                CheckTouch((Vector3)Input.GetTouch(0).position, "ended");
+                CheckTouch(Input.GetTouch(0).position, "ended");
             }
             else if (Input.GetTouch(0).phase == TouchPhase.Moved)
             {
-                CheckTouch((Vector3)Input.GetTouch(0).position, "moved");
+                CheckTouch(Input.GetTouch(0).position, "moved");
             }
 
         }
