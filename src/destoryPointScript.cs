@@ -98,16 +98,15 @@ public class destoryPointScript : MonoBehaviour {
 
 
     /// <summary>
-    /// The parameters shadow the level-1 fields of the same names; the arrays passed in are the
-    /// ones used.
+    /// Spawns one random obstacle from spawn001 at spawnpoint1 and one from spawn003 at spawnpoint3.
     /// </summary>
-    public void DoSpawn(GameObject[] leve1spawn001, GameObject[] leve1spawn003)
+    public void DoSpawn(GameObject[] spawn001, GameObject[] spawn003)
     {
-        int r01 = Random.Range(0, leve1spawn001.Length);
-        Instantiate(leve1spawn001[r01], GameObject.Find("spawnpoint1").transform.position, Quaternion.identity);
+        int r01 = Random.Range(0, spawn001.Length);
+        Instantiate(spawn001[r01], GameObject.Find("spawnpoint1").transform.position, Quaternion.identity);
 
-        int r03 = Random.Range(0, leve1spawn003.Length);
-        Instantiate(leve1spawn003[r03], GameObject.Find("spawnpoint3").transform.position, Quaternion.identity);
+        int r03 = Random.Range(0, spawn003.Length);
+        Instantiate(spawn003[r03], GameObject.Find("spawnpoint3").transform.position, Quaternion.identity);
     }
     
 
