@@ -11,7 +11,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs and the rules they rest on, through the host's scenes and commands from the start.
+/// The screens and the rules they rest on, through the host's scenes and commands from the start.
 /// </summary>
 public class GameTests
 {
